@@ -33,9 +33,8 @@ public class UIButtonMessageStage : MonoBehaviour
         // The label shows Stage_Num as is, without an offset.
         Label_Stage.text = string.Empty + Stage_Num;
         int value = 0;
-        // Difficulty is read from Select_Script here, not from SelectMap_New as the other stage
-        // buttons do.
-        switch (Select_Script.Difficult_Int)
+        // Difficulty is read from SelectMap_New, as the other stage buttons do.
+        switch (SelectMap_New.Difficult_Int)
         {
             case 0:
                 value = Singleton<DataManager>.Instance.gameData.Maxstageclear;
