@@ -9,13 +9,15 @@ public class DataManager {
 
 	public GameData gameData;
 
+	private static XmlSerializer serializer = new XmlSerializer (typeof(GameData));
+
 	public DataManager () {
 		LoadData ();
 	}
 
 	public void SaveData () {
 		StringWriter writer = new StringWriter ();
-		new XmlSerializer (typeof(GameData)).Serialize (writer, gameData);
+		serializer.Serialize (writer, gameData);
 		PlayerPrefs.SetString ("GameData", writer.ToString ());
 	}
 
@@ -27,7 +29,7 @@ public class DataManager {
 		if ( data == string.Empty ) {
 			gameData = new GameData ();
 		} else {
-			gameData = (GameData)new XmlSerializer (typeof(GameData)).Deserialize (new StringReader (data));
+			gameData = (GameData)serializer.Deserialize (new StringReader (data));
 		}
 	}
 }
