@@ -314,9 +314,9 @@ public class Armor_Script : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Returns the sprite name for armour slot invennum. PLUS_1 selects the next level. A slot
-	/// outside 0 to 7 gets an empty name. ArmorLv[invennum] is read, so the slot must be a valid
-	/// ArmorLv index.
+	/// Returns the sprite name for armour slot invennum and its level, capped at LimitImg[invennum].
+	/// PLUS_1 selects the next level. A slot outside 0 to 7 gets an empty base name. ArmorLv[invennum]
+	/// is read, so the slot must be a valid ArmorLv index.
 	/// </summary>
 	string SetSprite (int invennum ,bool PLUS_1) {
 		string LB_str = string.Empty;
@@ -366,7 +366,7 @@ public class Armor_Script : MonoBehaviour {
 			LB_ArmorLevel = LimitImg[invennum];
 		}
 
-		LB_str = LB_SpriteName;
+		LB_str = LB_SpriteName + "_" + LB_ArmorLevel;
 		
 		return LB_str;
 	}

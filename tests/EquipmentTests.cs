@@ -11,8 +11,9 @@ public class EquipmentTests : GameTest
 		Assert.True(Data.SkinHave[0] && Data.ShieldHave[0] && Data.HelmetHave[0] && Data.WingHave[0]);
 		Assert.False(Data.SkinHave[1]);
 		Assert.Equal("+0", armor.Label_Itemplus.text);
-		Assert.Equal("AC_2", armor.Sprite_Armor_1.spriteName);
-		Assert.Equal("HD_3", armor.Sprite_Armor_Inven[1].spriteName);
+		Assert.Equal("AC_2_0", armor.Sprite_Armor_1.spriteName);
+		Assert.Equal("AC_2_1", armor.Sprite_Armor_2.spriteName);
+		Assert.Equal("HD_3_0", armor.Sprite_Armor_Inven[1].spriteName);
 		Assert.Equal("20+[99ff00]0", armor.Label_EndAbility[0].text);
 		Assert.Equal("+0%", armor.Label_ItemAbility[2].text);
 		Assert.Equal("300", armor.Label_UpgradePrice.text);
@@ -36,6 +37,8 @@ public class EquipmentTests : GameTest
 		Assert.True(armor.EF_UPGRADE_ALL[3].isPlaying);
 		Assert.NotNull(GameObject.Find("EF_Box0(Clone)"));
 		Assert.Equal("+1", armor.Label_Itemplus.text);
+		Assert.Equal("GL_1_1", armor.Sprite_Armor_Inven[3].spriteName);
+		Assert.Equal("GL_1_2", armor.Sprite_Armor_2.spriteName);
 		Assert.Equal("+2", armor.Label_ItemAbility[0].text);
 		Assert.Equal(Color.green, armor.Label_ItemAbility[0].color);
 		Assert.Equal(Color.gray, armor.Label_ItemAbility[1].color);
