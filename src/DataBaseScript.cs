@@ -84,7 +84,7 @@ public class DataBaseScript : MonoBehaviour {
 	public float[] DataGet_Weapon (int num, int lv) {
 		RefWeapon weapon = DataTableManager.Instance.refWeapon[num];
 		float[] data = DataTableManager.Instance.GetWeaponData (num, lv);
-		return new float[] { weapon.ITEM_RARITY, weapon.ITME_TYPE, weapon.ITEM_SP_NUM, weapon.ITEM_SP_VALUE, data[1], data[0] };
+		return new float[] { weapon.ITEM_RARITY, weapon.ITEM_TYPE, weapon.ITEM_SP_NUM, weapon.ITEM_SP_VALUE, data[1], data[0] };
 	}
 
 	public int DataGet_Upgrade_Price_Gem (int i) {

@@ -47,7 +47,7 @@ public class DataTableManager {
 		row.ITEM_DPS = int.Parse (fields[6]);
 		row.ITEM_SP_NUM = byte.Parse (fields[7]);
 		row.ITEM_SP_VALUE = byte.Parse (fields[8]);
-		row.ITME_TYPE = byte.Parse (fields[9]);
+		row.ITEM_TYPE = byte.Parse (fields[9]);
 		row.ITEM_EF_TYPE = int.Parse (fields[10]);
 		row.ITEM_GLOW_TYPE = int.Parse (fields[11]);
 		row.ITEM_PRICE = int.Parse (fields[12]);

@@ -14,10 +14,7 @@ public class RefWeapon {
     public Int32 ITEM_DPS;                 // Damage Per Second
     public byte ITEM_SP_NUM;          // Special Skills number
     public byte ITEM_SP_VALUE;        // Value of Special Skills
-    /// <summary>
-    /// Spelled ITME_TYPE; code reading the weapon type must use this exact name.
-    /// </summary>
-    public byte ITME_TYPE;            // weapon type
+    public byte ITEM_TYPE;            // weapon type
     public Int32 ITEM_EF_TYPE;        // number of weapon effect.
     public Int32 ITEM_GLOW_TYPE;      // number of glow effect. 
     public Int32 ITEM_PRICE;          // price 
