@@ -352,16 +352,16 @@ public class Armor_Script : MonoBehaviour {
 			break;
 		}
 		
-		int mint_ = 0;
+		int level_ = 0;
 		
 		if (! PLUS_1 ) {
-			mint_ = Singleton< DataManager >.Instance.gameData.ArmorLv[invennum];
+			level_ = Singleton< DataManager >.Instance.gameData.ArmorLv[invennum];
 		} else {
-			mint_ = Singleton< DataManager >.Instance.gameData.ArmorLv[invennum] + 1;
+			level_ = Singleton< DataManager >.Instance.gameData.ArmorLv[invennum] + 1;
 		}
 		
-		if ( LimitImg[invennum] >= mint_ ) {
-			LB_ArmorLevel = mint_;
+		if ( LimitImg[invennum] >= level_ ) {
+			LB_ArmorLevel = level_;
 		} else {
 			LB_ArmorLevel = LimitImg[invennum];
 		}

@@ -124,32 +124,32 @@ public class Craft_Script : MonoBehaviour {
         int craft_s = 0;
         string sprite_s = string.Empty;
         int name_s = 1;
-        int spsp = 0;
+        int sprite_offset = 0;
         switch(Inven_State_Selected)
         {
             case 0:
                 sprite_s = "PS";
                 craft_s = Inven_Num;
                 name_s = DataTableManager.Instance.refSkin[DataTableManager.Instance.refCraft[craft_s].C_GETITEMNUM].NAME_INT;
-                spsp = 0;
+                sprite_offset = 0;
                 break;
             case 1:
                 sprite_s = "s";
                 craft_s = Inven_Num + 100;
                 name_s = DataTableManager.Instance.refShield[DataTableManager.Instance.refCraft[craft_s].C_GETITEMNUM].NAME_INT;
-                spsp = -1;
+                sprite_offset = -1;
                 break;
             case 2:
                 sprite_s = "c";
                 craft_s = Inven_Num + 200;
                 name_s = DataTableManager.Instance.refHelmet[DataTableManager.Instance.refCraft[craft_s].C_GETITEMNUM].NAME_INT;
-                spsp = -1;
+                sprite_offset = -1;
                 break;
             case 3:
                 sprite_s = "w";
                 craft_s = Inven_Num + 300;
                 name_s = DataTableManager.Instance.refWing[DataTableManager.Instance.refCraft[craft_s].C_GETITEMNUM].NAME_INT;
-                spsp = -1;
+                sprite_offset = -1;
                 break;
         }
         
@@ -157,7 +157,7 @@ public class Craft_Script : MonoBehaviour {
         // Skin sprites use the item number as is, while the other categories are one lower. Item 3
         // gives "PS3" as a skin but "s2" as a shield.
         Sprite_Item.spriteName = sprite_s + string.Empty + (DataTableManager.Instance.refCraft[craft_s].C_GETITEMNUM
-            + spsp);
+            + sprite_offset);
         Label_Name.text = string.Empty + DataTableManager.Instance.GetNameData(name_s);
 
         //mate 0,1,2 numb

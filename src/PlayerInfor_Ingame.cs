@@ -15,11 +15,11 @@ public class PlayerInfor_Ingame : MonoBehaviour
 		if(lv < 30)
 		{
 			double now_exp_max = LV_Manager.instance.now_max_exp_cal(lv);
-			double now_e_c = LV_Manager.instance.now_exp_cal(exp, lv);
+			double now_exp = LV_Manager.instance.now_exp_cal(exp, lv);
 
 			// Fraction of the current level done, 0 up to below 1; 150 of 500 gives 0.3.
-			exp_per = (float)now_e_c / (float) now_exp_max;
-			PlayerExp.text = string.Empty + now_e_c +" / "+ now_exp_max +string.Empty; 
+			exp_per = (float)now_exp / (float) now_exp_max;
+			PlayerExp.text = string.Empty + now_exp +" / "+ now_exp_max +string.Empty; 
 		}
 		else
 		{
