@@ -319,7 +319,6 @@ public class Armor_Script : MonoBehaviour {
 	/// is read, so the slot must be a valid ArmorLv index.
 	/// </summary>
 	string SetSprite (int invennum ,bool PLUS_1) {
-		string LB_str = string.Empty;
 		string LB_SpriteName = string.Empty;
 		int LB_ArmorLevel = 0;
 		
@@ -366,9 +365,7 @@ public class Armor_Script : MonoBehaviour {
 			LB_ArmorLevel = LimitImg[invennum];
 		}
 
-		LB_str = LB_SpriteName + "_" + LB_ArmorLevel;
-		
-		return LB_str;
+		return LB_SpriteName + "_" + LB_ArmorLevel;
 	}
 	
 	void SetUI () {

@@ -156,7 +156,7 @@ public class Craft_Script : MonoBehaviour {
 
         // Skin sprites use the item number as is, while the other categories are one lower. Item 3
         // gives "PS3" as a skin but "s2" as a shield.
-        Sprite_Item.spriteName = sprite_s + string.Empty + (DataTableManager.Instance.refCraft[craft_s].C_GETITEMNUM
+        Sprite_Item.spriteName = sprite_s + (DataTableManager.Instance.refCraft[craft_s].C_GETITEMNUM
             + sprite_offset);
         Label_Name.text = string.Empty + DataTableManager.Instance.GetNameData(name_s);
 
@@ -352,8 +352,7 @@ public class Craft_Script : MonoBehaviour {
             SetUI();
             CheckCraft();
             EffectManager.instance.AudioPlay(1);
-            string Lan_s = DataTableManager.Instance.GetLanguageData(199);
-            EffectManager.instance.SystemMessage(Lan_s, 1);
+            EffectManager.instance.SystemMessage(DataTableManager.Instance.GetLanguageData(199), 1);
         }
         else
         {

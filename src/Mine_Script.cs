@@ -78,7 +78,7 @@ public class Mine_Script : MonoBehaviour {
 		}
 
 		// The int casts truncate, so an interval of 3.7 shows as 3.
-		LABEL_REGENGEM.text = (int)MineManager.Instance.StreamInterval + " / " + (int)MineManager.Instance.GetInterval + "";
+		LABEL_REGENGEM.text = (int)MineManager.Instance.StreamInterval + " / " + (int)MineManager.Instance.GetInterval;
 		LABEL_MAXGEM.text = "Max(" + MineManager.Instance.MaxGetGem + ")";
 
 		if (MineManager.Instance.Mine_Active) {

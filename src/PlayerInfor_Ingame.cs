@@ -19,7 +19,7 @@ public class PlayerInfor_Ingame : MonoBehaviour
 
 			// Fraction of the current level done, 0 up to below 1; 150 of 500 gives 0.3.
 			exp_per = (float)now_exp / (float) now_exp_max;
-			PlayerExp.text = string.Empty + now_exp +" / "+ now_exp_max +string.Empty; 
+			PlayerExp.text = string.Empty + now_exp +" / "+ now_exp_max;
 		}
 		else
 		{

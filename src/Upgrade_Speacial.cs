@@ -128,8 +128,7 @@ public class Upgrade_Speacial : MonoBehaviour {
 			
 			EffectManager.instance.AudioPlay (4);
 			
-			string a = DataTableManager.Instance.GetLanguageData(156);
-			EffectManager.instance.SystemMessage (a, 1);
+			EffectManager.instance.SystemMessage (DataTableManager.Instance.GetLanguageData(156), 1);
 							
 			UIEF_P_Script.instance.Make_EF_Box (0);
 			
@@ -148,8 +147,7 @@ public class Upgrade_Speacial : MonoBehaviour {
 			
 			EffectManager.instance.AudioPlay (4);
 			
-			string a = DataTableManager.Instance.GetLanguageData(156);
-			EffectManager.instance.SystemMessage (a, 1);
+			EffectManager.instance.SystemMessage (DataTableManager.Instance.GetLanguageData(156), 1);
 							
 			UIEF_P_Script.instance.Make_EF_Box (0);
 			
@@ -168,8 +166,7 @@ public class Upgrade_Speacial : MonoBehaviour {
 			
 			EffectManager.instance.AudioPlay (4);
 			
-			string a = DataTableManager.Instance.GetLanguageData(156);
-			EffectManager.instance.SystemMessage (a, 1);
+			EffectManager.instance.SystemMessage (DataTableManager.Instance.GetLanguageData(156), 1);
 							
 			UIEF_P_Script.instance.Make_EF_Box (0);
 			
@@ -188,8 +185,7 @@ public class Upgrade_Speacial : MonoBehaviour {
 			
 			EffectManager.instance.AudioPlay (4);
 			
-			string a = DataTableManager.Instance.GetLanguageData(156);
-			EffectManager.instance.SystemMessage (a, 1);
+			EffectManager.instance.SystemMessage (DataTableManager.Instance.GetLanguageData(156), 1);
 							
 			UIEF_P_Script.instance.Make_EF_Box (0);
 			
